@@ -50,7 +50,7 @@ public class CorConfig : MonoBehaviour
 		}
 	}
 
-	void MudaCor ()
+	public void MudaCor ()
 	{
 		if(gameObject.name == "CorCON00")
 		{
@@ -93,7 +93,7 @@ public class CorConfig : MonoBehaviour
 		}
 	}
 
-	IEnumerator AnimaInv()
+	public IEnumerator AnimaInv()
 	{
 		int index = (int)(renderer.material.color.a*22);
 		

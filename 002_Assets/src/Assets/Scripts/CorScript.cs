@@ -172,7 +172,7 @@ private int turno;
 			prinScr.quantCor02 = prinScr.quantCor02 + 1;
 	}
 
-	IEnumerator Reacende ()
+	public IEnumerator Reacende ()
 	{
 		float i = Mathf.Clamp(renderer.material.color.a, 0f, 0.7f);
 		
@@ -235,7 +235,7 @@ private int turno;
 	}
 
 
-	IEnumerator AnimaInv()
+	public IEnumerator AnimaInv()
 	{
 		int index = (int)(renderer.material.color.a*22);
 		

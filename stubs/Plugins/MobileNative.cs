@@ -1,6 +1,6 @@
 // Stand-in for the MobileNative plug-in (native dialogs and sharing; not the real one). The app's identity comes
-// from the settings PIGMENTS_BUNDLE_ID, PIGMENTS_APP_NAME and PIGMENTS_APP_VERSION (default: the program's
-// version); the store's version from PIGMENTS_STORE_VERSION (unset: the same as the app's). Dialogs and shares print.
+// from the settings PIGMENTS_BUNDLE_ID, PIGMENTS_APP_NAME and PIGMENTS_APP_VERSION (default: the game's
+// assembly version); the store's version from PIGMENTS_STORE_VERSION (unset: the same as the app's). Dialogs and shares print.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -21,7 +21,7 @@ public static class MobileNative
 	{
 		get
 		{
-			Version v = (Assembly.GetEntryAssembly() ?? typeof(MobileNative).Assembly).GetName().Version;
+			Version v = Assembly.Load(new AssemblyName("Assembly-CSharp")).GetName().Version;
 			return Ajuste("PIGMENTS_APP_VERSION", v.ToString(3));
 		}
 	}

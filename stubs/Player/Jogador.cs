@@ -228,6 +228,7 @@ public static class Jogador
 		Renderer r = go.renderer;
 		bool visivel = r && r.enabled && r.material != null && r.material.color.a > 0;
 		string texto = t ? "\"" + t.text.Replace("\n", "\\n").Replace("\r", "") + "\"" : "(no text)";
-		Console.Out.WriteLine(nome + " " + texto + " " + (visivel ? "shown" : "hidden"));
+		string fonte = t && t.font ? " (" + t.font.name + ")" : "";
+		Console.Out.WriteLine(nome + " " + texto + " " + (visivel ? "shown" : "hidden") + fonte);
 	}
 }

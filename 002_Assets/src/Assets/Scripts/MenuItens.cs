@@ -218,6 +218,7 @@ public class MenuItens : MonoBehaviour
 			}
 			
 			GameObject.Find("CorCONreset").renderer.enabled = true;
+			GameObject.Find("BtnCONResetCounter").renderer.enabled = true;
 			((CorConfig)GameObject.Find("CorCONreset").GetComponent(typeof(CorConfig))).MudaCor();
 			InvokeRepeating("Reset", 0, 1); 
 		}

@@ -45,8 +45,6 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in scripts) Motor.Desperta(mb);
 			return novo;
 		}
-
-		public override string ToString() { return name; }
 	}
 
 	public class GameObject : Object
@@ -153,10 +151,7 @@ namespace UnityEngine
 		public void Rotate(Vector3 eulers) { eulerAngles = eulerAngles + eulers; }
 	}
 
-	public class Behaviour : Component
-	{
-		public bool enabled = true;
-	}
+	public class Behaviour : Component { }
 
 	public class MonoBehaviour : Behaviour
 	{
@@ -165,7 +160,6 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine) { return Motor.Inicia(this, routine); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return Motor.Inicia(this, routine); }
 		public Coroutine StartCoroutine(string methodName) { return Motor.Envia(this, methodName) as Coroutine; }
-		public void Invoke(string methodName, float time) { Motor.Agenda(this, methodName, time, 0); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Motor.Agenda(this, methodName, time, repeatRate); }
 		public void CancelInvoke(string methodName) { Motor.Cancela(this, methodName); }
 		public static void print(object message) { Debug.Log(message); }

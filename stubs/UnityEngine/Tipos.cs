@@ -27,7 +27,6 @@ namespace UnityEngine
 		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public static float Distance(Vector3 a, Vector3 b) { Vector3 d = a - b; return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z); }
-		public override string ToString() { return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ", " + z.ToString("0.0") + ")"; }
 	}
 
 	public struct Quaternion
@@ -179,7 +178,7 @@ namespace UnityEngine
 		public static int height { get; internal set; } = 1280;
 	}
 
-	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
+	public enum RuntimePlatform { LinuxPlayer }
 
 	public static class Application
 	{
@@ -296,7 +295,7 @@ namespace UnityEngine
 		public static void DrawTexture(Rect position, Texture image) { }
 	}
 
-	public enum TouchScreenKeyboardType { Default, NamePhonePad }
+	public enum TouchScreenKeyboardType { NamePhonePad }
 
 	public class TouchScreenKeyboard
 	{

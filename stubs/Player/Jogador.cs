@@ -91,7 +91,8 @@ public static class Jogador
 				if (MobileNative.alertaAberto == null) throw new ArgumentException("no alert is open");
 				Action botao = MobileNative.alertaAberto[int.Parse(p[1]) - 1];
 				MobileNative.alertaAberto = null;
-				botao();
+				try { botao(); }
+				catch (Exception e) { Motor.Erro(e); }
 				Quadros(1);
 				break;
 			case "show":

@@ -1,4 +1,4 @@
-// The start: dotnet run --project stubs/Player -- [Splash|Pigments|FlurryAnalyticsTest] [commands file]
+// Stand-in for the Unity player's start: dotnet run --project stubs/Player -- [Splash|Pigments|FlurryAnalyticsTest] [commands file]
 // Commands come one a line from standard input, or from the file named after the scene.
 using System.IO;
 

@@ -58,6 +58,7 @@ public class JogoTests
 				antes = Tabuleiro.Cores();
 				for (a = 1; a <= 36; a++)
 				{
+					b = 0;
 					foreach (int v in Tabuleiro.Vizinhos(a)) if (antes[v] == antes[a]) b = v;
 					for (c = 1; c <= 36; c++) if (antes[c] != antes[a] && System.Math.Abs(c - a) == 2 && (c - 1) / 6 == (a - 1) / 6) break;
 					if (b > 0 && c <= 36) break;

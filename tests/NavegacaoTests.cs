@@ -4,7 +4,7 @@ using Xunit;
 // Jobs 3, 4, 16 and 17: the first-start walk, navigation and zoom, quitting, small screens.
 public class NavegacaoTests
 {
-	static Principal Principal() { return Sessao.Script<Principal>("Main"); }
+	static Principal Principal() { return Tabuleiro.Principal(); }
 	static Tutorial Tutorial() { return Sessao.Script<Tutorial>("Null Tutorial"); }
 
 	[Fact]

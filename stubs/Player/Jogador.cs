@@ -219,6 +219,21 @@ public static class Jogador
 
 	static void Mostra(string nome)
 	{
+		if (nome == "drops")
+		{
+			// The board, one line a row of six, in drag's order: each drop's colour, or '.' where none is.
+			for (int linha = 0; linha < 6; linha++)
+			{
+				string cores = "";
+				for (int i = linha * 6 + 1; i <= linha * 6 + 6; i++)
+				{
+					try { cores += ((CorScript)Pingo(i.ToString()).GetComponent(typeof(CorScript))).cor; }
+					catch (ArgumentException) { cores += "."; }
+				}
+				Console.Out.WriteLine("drops " + cores);
+			}
+			return;
+		}
 		GameObject go = GameObject.Find(nome);
 		if (!go)
 		{

@@ -55,6 +55,7 @@ public class JogoTests
 		s.Roda("Pigments", "wait 1.5", "swipe left", "wait 1",
 			Passo(() =>
 			{
+				if (Tabuleiro.Pingo(7).cor == Tabuleiro.Pingo(6).cor) Tabuleiro.Pingo(7).MudaCorPU(1 - Tabuleiro.Pingo(6).cor);
 				antes = Tabuleiro.Cores();
 				for (a = 1; a <= 36; a++)
 				{
@@ -64,8 +65,8 @@ public class JogoTests
 					if (b > 0 && c <= 36) break;
 				}
 			}),
-			Sessao.Lazy(() => "drag " + a + " " + b), Sessao.Lazy(() => "drag " + a), Sessao.Lazy(() => "drag " + a + " " + c),
-			Passo(() => Assert.Equal(antes, Tabuleiro.Cores())));
+			Sessao.Lazy(() => "drag " + a + " " + b), Sessao.Lazy(() => "drag " + a), Sessao.Lazy(() => "drag " + a + " " + c), "drag 6 7",
+			Passo(() => Assert.Equal(antes, Tabuleiro.Cores())), Tabuleiro.Corrente(6, 7));
 		Assert.Equal(0, Prin().pontos);
 	}
 

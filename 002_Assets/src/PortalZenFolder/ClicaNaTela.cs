@@ -155,7 +155,7 @@ public class ClicaNaTela : MonoBehaviour {
 					if (objMovCor != 2 && objClcCor != 2) {
 						if (objMovCor != objClcCor) {
 							// muda cores no motherfucker
-							if (objMovInd == objClcInd + 1 || objMovInd == objClcInd -1 || objMovInd == objClcInd + 6 || objMovInd == objClcInd -6) {
+							if (((objMovInd == objClcInd + 1 || objMovInd == objClcInd -1) && (objMovInd -1) / 6 == (objClcInd -1) / 6) || objMovInd == objClcInd + 6 || objMovInd == objClcInd -6) {
 								((CorScript) objClc.GetComponent(typeof(CorScript))).muda = 1;
 								((CorScript) objClc.GetComponent(typeof(CorScript))).MudaCor();
 								((CorScript) objMov.GetComponent(typeof(CorScript))).muda = 2;
@@ -197,7 +197,7 @@ public class ClicaNaTela : MonoBehaviour {
 					
 					// nivel 201 02 cor - 
 					if (objClcCor == 2 && objMovInd != objClcInd) {
-						if (objMovInd == objClcInd + 1 || objMovInd == objClcInd -1 || objMovInd == objClcInd + 6 || objMovInd == objClcInd -6) {
+						if (((objMovInd == objClcInd + 1 || objMovInd == objClcInd -1) && (objMovInd -1) / 6 == (objClcInd -1) / 6) || objMovInd == objClcInd + 6 || objMovInd == objClcInd -6) {
 							if (objMovCor == 2) {
 								if (contaCor02 == 1) {
 									((CorScript) objClc.GetComponent(typeof(CorScript))).muda = 4;
@@ -224,7 +224,7 @@ public class ClicaNaTela : MonoBehaviour {
 						}
 					}
 					
-					if (objMovInd == objClcInd + 1 || objMovInd == objClcInd -1 || objMovInd == objClcInd + 6 || objMovInd == objClcInd -6) {
+					if (((objMovInd == objClcInd + 1 || objMovInd == objClcInd -1) && (objMovInd -1) / 6 == (objClcInd -1) / 6) || objMovInd == objClcInd + 6 || objMovInd == objClcInd -6) {
 						AplicaTinta();
 					}
 				

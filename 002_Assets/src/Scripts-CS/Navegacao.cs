@@ -88,7 +88,7 @@ public void Update () {
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			 
 			Physics.Raycast(ray, out hit);
-			objetoTocado = hit.transform.gameObject;
+			objetoTocado = hit.transform ? hit.transform.gameObject : null;
 			
 			tempoInicial = Time.time;
 			posicaoInicial = Input.mousePosition;
@@ -329,7 +329,7 @@ public void Update () {
 						StartCoroutine(pauseScr.MovePausaPausa(false));
 					}
 				}
-				if (prinScr.jogando == 2 && !(pi > -45 || pi < -135 || pos.y >= 100) && (objetoTocado.name == "FundoPauseOver")){
+				if (prinScr.jogando == 2 && !(pi > -45 || pi < -135 || pos.y >= 100) && (objetoTocado && objetoTocado.name == "FundoPauseOver")){
 					FlurryAnalytics.Instance().LogEvent("Scr_Pause");
 					prinScr.guiOutput = "Scr_Pause";
 					

@@ -139,6 +139,8 @@ private int turno;
 			prinScr.quantCor01 = prinScr.quantCor01 - 1;
 		if(cor == 2)
 			prinScr.quantCor02 = prinScr.quantCor02 - 1;
+		if(cor == 3)
+			prinScr.quantCor03 = prinScr.quantCor03 - 1;
 		
 		if(corPU == 0)
 		{

@@ -28,8 +28,8 @@ public class PauseScript : MonoBehaviour
 
 	public PauseScript()
 	{
-		largTela = (float)Screen.width;
-		altTela = (float)Screen.height;
+		largTela = Screen.width;
+		altTela = Screen.height;
 	}
 
 	public new virtual void Awake()
@@ -137,14 +137,9 @@ public class PauseScript : MonoBehaviour
 			i += Time.deltaTime * 2f;
 			i = Mathf.Clamp(i, 0f, 1f);
 			AudioListener.volume = Mathf.Abs(i - 1);
-			float y;
-			float y5 = y = Mathf.Lerp(0f, (0f - posicaoY), Mathf.SmoothStep(0f, 1f, i));
-			Vector3 localPosition;
-			Vector3 localPosition2 = localPosition = base.transform.localPosition;
-			float y2;
-			localPosition2.y = y2 = y5;
-			Vector3 vector;
-			base.transform.localPosition = vector = localPosition2;
+			Vector3 localPosition = base.transform.localPosition;
+			localPosition.y = Mathf.Lerp(0f, (0f - posicaoY), Mathf.SmoothStep(0f, 1f, i));
+			base.transform.localPosition = localPosition;
 			yield return null;
 		}
 		if(prinScr.multiPlayer == 1 || prinScr.multiPlayer == 2)
@@ -165,14 +160,9 @@ public class PauseScript : MonoBehaviour
 			i += Time.deltaTime * velo;
 			i = Mathf.Clamp(i, 0f, 1f);
 			AudioListener.volume = i;
-			float y;
-			float y2 = y = Mathf.Lerp((0f - posicaoY), 0f, Mathf.SmoothStep(0f, 1f, i));
-			Vector3 localPosition;
-			Vector3 localPosition2 = localPosition = base.transform.localPosition;
-			float y3;
-			localPosition2.y = y3 = y2;
-			Vector3 vector;
-			base.transform.localPosition = vector = localPosition2;
+			Vector3 localPosition = base.transform.localPosition;
+			localPosition.y = Mathf.Lerp((0f - posicaoY), 0f, Mathf.SmoothStep(0f, 1f, i));
+			base.transform.localPosition = localPosition;
 			yield return null;
 		}
 		enableRestart = true;
@@ -188,14 +178,9 @@ public class PauseScript : MonoBehaviour
 		{
 			i += Time.deltaTime * 8;
 			i = Mathf.Clamp(i, 0f, 1f);
-			float y2;
-			float y = y2 = Mathf.Lerp((0f - posicaoY), (0f - posicaoY) - 20f, Mathf.SmoothStep(0f, 1f, i));
-			Vector3 localPosition;
-			Vector3 localPosition2 = localPosition = base.transform.localPosition;
-			float y3;
-			localPosition2.y = y3 = y;
-			Vector3 vector;
-			base.transform.localPosition = vector = localPosition2;
+			Vector3 localPosition = base.transform.localPosition;
+			localPosition.y = Mathf.Lerp((0f - posicaoY), (0f - posicaoY) - 20f, Mathf.SmoothStep(0f, 1f, i));
+			base.transform.localPosition = localPosition;
 			yield return null;
 		}
 		i = 0f;
@@ -204,14 +189,9 @@ public class PauseScript : MonoBehaviour
 			i += Time.deltaTime * 2f;
 			i = Mathf.Clamp(i, 0f, 1f);
 			AudioListener.volume = i;
-			float y4;
-			float y5 = y4 = Mathf.Lerp(-posicaoY - 20f, 0f, Mathf.SmoothStep(0f, 1f, i));
-			Vector3 localPosition3;
-			Vector3 localPosition4 = localPosition3 = base.transform.localPosition;
-			float y6;
-			localPosition4.y = y6 = y5;
-			Vector3 vector2;
-			base.transform.localPosition = vector2 = localPosition4;
+			Vector3 localPosition = base.transform.localPosition;
+			localPosition.y = Mathf.Lerp(-posicaoY - 20f, 0f, Mathf.SmoothStep(0f, 1f, i));
+			base.transform.localPosition = localPosition;
 			yield return null;
 		}
 		enableRestart = true;

@@ -261,7 +261,6 @@ public class Principal : MonoBehaviour
 	
 	public IEnumerator EncerraJogo(int daPausa)
 	{
-		bool truw = true;
 		temaTempo.Stop();
 		CancelInvoke("Contagem");
 		temTempo = false;
@@ -324,7 +323,7 @@ public class Principal : MonoBehaviour
 		if (daPausa == 4) endinFlurry = "Time";
 		if (daPausa == 5) endinFlurry = "Time";
 		if (!((Scores)gameObject.GetComponent(typeof(Scores))).guest) playerFlurry = "Player";
-		if (((Scores)gameObject.GetComponent(typeof(Scores))).guest == truw) playerFlurry = "Guest";
+		if (((Scores)gameObject.GetComponent(typeof(Scores))).guest) playerFlurry = "Guest";
 		if (multiPlayer == 1) playerFlurry = "1P";
 		if (multiPlayer == 2) playerFlurry = "2P";
 		if (daPausa == 1 && multiPlayer > 0 && !temTempo)

@@ -48,18 +48,16 @@ public class RiscoScript : MonoBehaviour
             this.transform.position = new Vector3(((ClicaNaTela)this.main.GetComponent(typeof(ClicaNaTela))).objClcX, ((ClicaNaTela)this.main.GetComponent(typeof(ClicaNaTela))).objClcY, 0.5f);
 
             d = Vector3.Distance(this.transform.position, hit.point);
-            float y = d / 3;
-            Vector3 z = this.transform.localScale;
-            z.x = y;
-            this.transform.localScale = z;
+            Vector3 escala = this.transform.localScale;
+            escala.x = d / 3;
+            this.transform.localScale = escala;
         }
 
         if (Input.GetMouseButtonUp(0))
         {
-            float x = 0;
-            Vector3 y = this.transform.localScale;
-            y.x = x;
-            this.transform.localScale = y;
+            Vector3 escala = this.transform.localScale;
+            escala.x = 0;
+            this.transform.localScale = escala;
         }
     }
 }

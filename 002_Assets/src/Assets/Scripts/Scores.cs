@@ -126,35 +126,31 @@ public class Scores : MonoBehaviour
         {
             for (int w = 0; w < 10; w++)
             {
-                int yA = 40 - 9 * w;
-                Vector3 lP = GameObject.Find(RuntimeServices.op_Addition("Score", w)).transform.localPosition;
-                lP.y = yA;
-                GameObject.Find(RuntimeServices.op_Addition("Score", w)).transform.localPosition = lP;
+                Vector3 l = GameObject.Find(RuntimeServices.op_Addition("Score", w)).transform.localPosition;
+                l.y = 40 - 9 * w;
+                GameObject.Find(RuntimeServices.op_Addition("Score", w)).transform.localPosition = l;
             }
         }
         else
         {
             for (int w = 0; w < 10; w++)
             {
-                int y = 32 - 9 * w;
                 Vector3 l = GameObject.Find(RuntimeServices.op_Addition("Score", w)).transform.localPosition;
-                l.y = y;
+                l.y = 32 - 9 * w;
                 GameObject.Find(RuntimeServices.op_Addition("Score", w)).transform.localPosition = l;
             }
         }
 
         if (textHi)
         {
-            int y = -52;
             Vector3 l = GameObject.Find("LblSwipeUpToPlay").transform.localPosition;
-            l.y = y;
+            l.y = -52;
             GameObject.Find("LblSwipeUpToPlay").transform.localPosition = l;
         }
         else
         {
-            int y = -66;
             Vector3 l = GameObject.Find("LblSwipeUpToPlay").transform.localPosition;
-            l.y = y;
+            l.y = -66;
             GameObject.Find("LblSwipeUpToPlay").transform.localPosition = l;
         }
     }

@@ -163,7 +163,7 @@ public class ClicaNaTela : MonoBehaviour {
 								
 								ativaMudanca = false;
 								somGame[Mathf.Abs((2+tomVez) % 7)].Stop();
-								somGame[tomVez].pitch = (float) 1;
+								somGame[tomVez].pitch = 1;
 								
 								
 								// soma volume e diminui a taca
@@ -547,19 +547,19 @@ public class ClicaNaTela : MonoBehaviour {
 		//multicolor
 		
 		if (pontoZenAtual > 9 && pontoZenAtual < 35 && pontoZenAtual > tierPontos && pontoZenAtual % 5 == 0) {
-			StartCoroutine(PlayTxtAnim( 1, (float) 15, (int) 1, true, (float) 0.5, true, 2, pontoZenAtual.ToString(), false));
+			StartCoroutine(PlayTxtAnim( 1, 15, 1, true, 0.5f, true, 2, pontoZenAtual.ToString(), false));
 			tierPontos = (pontoZenAtual + 4);
 		}
 		if (pontoZenAtual > 9 && pontoZenAtual < 35 && pontoZenAtual > tierPontos && pontoZenAtual % 5 > 0) {
-			StartCoroutine(PlayTxtAnim( 2, (float) 15, (int) 1, true, (float) 0.5, true, 2, (Mathf.Floor(pontoZenAtual / 5) *5).ToString(), false));
+			StartCoroutine(PlayTxtAnim( 2, 15, 1, true, 0.5f, true, 2, (Mathf.Floor(pontoZenAtual / 5) *5).ToString(), false));
 			tierPontos = (int) (Mathf.Floor(pontoZenAtual / 5) *5 + 4);
 		}
 		if (pontoZenAtual > tierPontos && pontoZenAtual == 35) {
-			StartCoroutine(PlayTxtAnim( 3, (float) 15, (int) 1, true, (float) 0.5, true, 2, pontoZenAtual.ToString(), false));
+			StartCoroutine(PlayTxtAnim( 3, 15, 1, true, 0.5f, true, 2, pontoZenAtual.ToString(), false));
 			tierPontos = 35;
 		}
 		if (pontoZenAtual > tierPontos && pontoZenAtual == 36) {
-			StartCoroutine(PlayTxtAnim( 4, (float) 15, (int) 1, true, (float) 0.5, true, 2, pontoZenAtual.ToString(), false));
+			StartCoroutine(PlayTxtAnim( 4, 15, 1, true, 0.5f, true, 2, pontoZenAtual.ToString(), false));
 			tierPontos = 36;
 		}
 		
@@ -575,7 +575,7 @@ public class ClicaNaTela : MonoBehaviour {
 				if (tierPontos +1 == 35) animaPlay = 9;
 				
 				if (Random.Range (0, Mathf.FloorToInt((tierPontos + 1) / 5)) == 0 && !animActive) {
-					StartCoroutine(PlayTxtAnim( animaPlay, (float) 20, (int) 1, true, (float) 0.5, true, 4, (tierPontos + 1).ToString(), false));
+					StartCoroutine(PlayTxtAnim( animaPlay, 20, 1, true, 0.5f, true, 4, (tierPontos + 1).ToString(), false));
 					voceConsegue = 0;
 				}
 			}
@@ -587,8 +587,8 @@ public class ClicaNaTela : MonoBehaviour {
 			consegueCont = consegueCont +1;
 			if (consegueCont > 10) {
 				yield return null;
-				if ((int) Random.Range (0,2) == 0 && !animActive) {
-					StartCoroutine(PlayTxtAnim( 10, (float) 20, (int) 1, true, (float) 0.5, true, 4, consegueNovM.ToString(), false));
+				if (Random.Range (0,2) == 0 && !animActive) {
+					StartCoroutine(PlayTxtAnim( 10, 20, 1, true, 0.5f, true, 4, consegueNovM.ToString(), false));
 					consegueCont = 0;
 				}
 			}
@@ -602,7 +602,7 @@ public class ClicaNaTela : MonoBehaviour {
 		if (pontoZenAtual < 6) {
 			poucosPontos = poucosPontos +1;
 			if (poucosPontos > 11 && !animActive) {
-				StartCoroutine(PlayTxtAnim (  Random.Range(11,13), (float) 20, (int) 1, true, (float) 0.5, true, 4, "", false));
+				StartCoroutine(PlayTxtAnim (  Random.Range(11,13), 20, 1, true, 0.5f, true, 4, "", false));
 				poucosPontos = 0;
 			}
 		}
@@ -612,12 +612,12 @@ public class ClicaNaTela : MonoBehaviour {
 		if (pontoZenAtual > 9 && dicaTempo < 4) {
 			yield return null;
 			if (dicaTempo == 0 && !animActive) {
-				StartCoroutine(PlayTxtAnim(   13, (float) 20, (int) 1, true, (float) 0.5, true, 5, "", false));
+				StartCoroutine(PlayTxtAnim(   13, 20, 1, true, 0.5f, true, 5, "", false));
 				dicaTempo = dicaTempo +1;
 			}
 			
-			if ((int) Random.Range (0,5)  == 0 && !animActive) {
-				StartCoroutine(PlayTxtAnim(  13, (float) 20, (int) 1, true, (float) 0.5, true, 5, "", false));
+			if (Random.Range (0,5)  == 0 && !animActive) {
+				StartCoroutine(PlayTxtAnim(  13, 20, 1, true, 0.5f, true, 5, "", false));
 				dicaTempo = dicaTempo + 1;
 			}
 			
@@ -626,7 +626,7 @@ public class ClicaNaTela : MonoBehaviour {
 		//**MIXES RAPIDAS
 		contMedia += pontoZenAtual;
 		if (contMedia > 100 && mediaTmix > 1.5f && !animActive ) {
-			StartCoroutine(PlayTxtAnim( 14, (float) 20, (int) 1, true, (float) 0.5, true, 4, "", false));
+			StartCoroutine(PlayTxtAnim( 14, 20, 1, true, 0.5f, true, 4, "", false));
 			contMedia = 0;
 		}
 		
@@ -634,7 +634,7 @@ public class ClicaNaTela : MonoBehaviour {
 		if ((quantCor00 < 6 && quantCor02 < 3) || (quantCor01 < 6 && quantCor02 < 3 )) {
 			if (contaQuant > 0) contaQuant -=1;
 			if (contaQuant < 1 && !animActive) {
-				StartCoroutine(PlayTxtAnim(15, (float) 20, (int) 1, true, (float) 0.5, true, 4, "", false));
+				StartCoroutine(PlayTxtAnim(15, 20, 1, true, 0.5f, true, 4, "", false));
 				contaQuant = 10;
 			}
 		}
@@ -643,53 +643,53 @@ public class ClicaNaTela : MonoBehaviour {
 	public void EscolheAnim (int animNumber) {
 		switch (animNumber) {
 				case 1:
-					StartCoroutine(PlayTxtAnim (31, (float) 15, (int) 2, false, (float) 0, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (31, 15, 2, false, 0, false, 1, "", false));
 				break;
 				case 2:
-					StartCoroutine(PlayTxtAnim (32, (float) 20, (int) 1, true, (float) 0, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (32, 20, 1, true, 0, false, 1, "", false));
 				break;
 				case 3:
-					StartCoroutine(PlayTxtAnim (33, (float) 30, (int) 1, true, (float) 0, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (33, 30, 1, true, 0, false, 1, "", false));
 				break;
 				
 				case 4:
-					StartCoroutine(PlayTxtAnim (34, (float) 30, (int) 4, false, (float) 0, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (34, 30, 4, false, 0, false, 1, "", false));
 				break;
 				case 5:
-					StartCoroutine(PlayTxtAnim (35, (float) 20, (int) 1, true, (float) 0.1, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (35, 20, 1, true, 0.1f, false, 1, "", false));
 				break;
 				case 6:
-					StartCoroutine(PlayTxtAnim (36, (float) 15, (int) 1, true, (float) 0, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (36, 15, 1, true, 0, false, 1, "", false));
 				break;
 				case 7:
-					StartCoroutine(PlayTxtAnim (37, (float) 10, (int) 1, true, (float) 0, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (37, 10, 1, true, 0, false, 1, "", false));
 				break;
 				case 8:
-					StartCoroutine(PlayTxtAnim (38, (float) 15, (int) 1, true, (float) 0, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (38, 15, 1, true, 0, false, 1, "", false));
 				break;
 				case 9:
-					StartCoroutine(PlayTxtAnim (39, (float) 30, (int) 1, true, (float) 0, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (39, 30, 1, true, 0, false, 1, "", false));
 				break;
 				case 10:
-					StartCoroutine(PlayTxtAnim (40, (float) 15, (int) 1, true, (float) 0, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (40, 15, 1, true, 0, false, 1, "", false));
 				break;
 				case 11:
-					StartCoroutine(PlayTxtAnim (41, (float) 20, (int) 1, true, (float) 0, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (41, 20, 1, true, 0, false, 1, "", false));
 				break;
 				case 12:
-					StartCoroutine(PlayTxtAnim (42, (float) 20, (int) 3, true, (float) 0, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (42, 20, 3, true, 0, false, 1, "", false));
 				break;
 				case 13:
-					StartCoroutine(PlayTxtAnim (43, (float) 15, (int) 1, true, (float) 0, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (43, 15, 1, true, 0, false, 1, "", false));
 				break;
 				case 14:
-					StartCoroutine(PlayTxtAnim (44, (float) 30, (int) 2, true, (float) 0, false, 1, "", false));
+					StartCoroutine(PlayTxtAnim (44, 30, 2, true, 0, false, 1, "", false));
 				break;
 				case 15:
-					StartCoroutine(PlayTxtAnim (45, (float) 20, (int) 1, true, (float) 0, true, 1, "", false));
+					StartCoroutine(PlayTxtAnim (45, 20, 1, true, 0, true, 1, "", false));
 				break;
 				case 16:
-					StartCoroutine(PlayTxtAnim (46, (float) 15, (int) 1, true, (float) 0, true, 1, "", false));
+					StartCoroutine(PlayTxtAnim (46, 15, 1, true, 0, true, 1, "", false));
 				break;
 			}
 	}

@@ -195,7 +195,7 @@ private int turno;
 	IEnumerator ApagaPingo ()
 	{
 		GameObject clone = (GameObject) Instantiate(gameObject, transform.position + new Vector3(0, 0, 0.01f), transform.rotation);
-		Destroy((CorScript) clone.GetComponent(typeof(CorScript)));
+		Destroy(clone.GetComponent(typeof(CorScript)));
 
 		float i = 0.7f;
 		

@@ -101,8 +101,8 @@ public class Principal : MonoBehaviour
 		movCam = (bf)cam.GetComponent(typeof(bf));
 		somScr = (SonsScript)som.GetComponent(typeof(SonsScript));
 		clicaScr = (ClicaNaTela)GetComponent(typeof(ClicaNaTela));
-		cameraBaixa = 94.5f / ((float)Screen.width * 1f / (float)Screen.height) * -1f;
-		cameraY = (0.62f / ((float)Screen.width * 1f / (float)Screen.height) + 0.08f) * 165;
+		cameraBaixa = 94.5f / (Screen.width * 1f / Screen.height) * -1f;
+		cameraY = (0.62f / (Screen.width * 1f / Screen.height) + 0.08f) * 165;
 	}
 	
 	public IEnumerator Start()
@@ -555,7 +555,7 @@ public class Principal : MonoBehaviour
 		GameObject[] itens = GameObject.FindGameObjectsWithTag("MenuItens");
 		while (i < itens.Length)
 		{
-			if ((PowerUps)itens[i].GetComponent(typeof(PowerUps)))
+			if (itens[i].GetComponent(typeof(PowerUps)))
 			{
 				StartCoroutine_Auto(((PowerUps)itens[i].GetComponent(typeof(PowerUps))).MostraPowerUps(espera));
 			}

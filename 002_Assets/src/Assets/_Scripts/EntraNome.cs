@@ -31,7 +31,7 @@ public class EntraNome : MonoBehaviour
 		ling = ((Localizacao)GameObject.Find("Main").GetComponent(typeof(Localizacao))).ling;
 		if (((Scores)main.GetComponent(typeof(Scores))).nome == string.Empty) ((Scores)main.GetComponent(typeof(Scores))).nome = local.jogPrin[ling];
 		if (((Scores)main.GetComponent(typeof(Scores))).convidado == string.Empty) ((Scores)main.GetComponent(typeof(Scores))).convidado = local.jogConv[ling];
-		if (((UnityEngine.Object)gameObject).name == "BtnCONNome") ((TextMesh)GetComponent(typeof(TextMesh))).text = ((Scores)main.GetComponent(typeof(Scores))).nome; else	if (((UnityEngine.Object)gameObject).name == "BtnCONConvidado") ((TextMesh)GetComponent(typeof(TextMesh))).text = ((Scores)main.GetComponent(typeof(Scores))).convidado;
+		if (gameObject.name == "BtnCONNome") ((TextMesh)GetComponent(typeof(TextMesh))).text = ((Scores)main.GetComponent(typeof(Scores))).nome; else	if (gameObject.name == "BtnCONConvidado") ((TextMesh)GetComponent(typeof(TextMesh))).text = ((Scores)main.GetComponent(typeof(Scores))).convidado;
 		((TextMesh)GameObject.Find("MP_LblVsPlayer").GetComponent(typeof(TextMesh))).text = ((Scores)main.GetComponent(typeof(Scores))).nome;
 		((TextMesh)GameObject.Find("MP_LblVsGuest").GetComponent(typeof(TextMesh))).text = ((Scores)main.GetComponent(typeof(Scores))).convidado;
 		if (!((Scores)main.GetComponent(typeof(Scores))).guest) ((TextMesh)GameObject.Find("BtnWhosPlaying").GetComponent(typeof(TextMesh))).text = local.BtnWhosPlaying[ling]; else ((TextMesh)GameObject.Find("BtnWhosPlaying").GetComponent(typeof(TextMesh))).text = local.BtnWhosPlayingTap[ling];
@@ -49,14 +49,14 @@ public class EntraNome : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		if (((bf)GameObject.Find("Main Camera").GetComponent(typeof(bf))).tempo == 0 && !espera)
 		{
-			if (((UnityEngine.Object)gameObject).name == "BtnCONNome" || ((UnityEngine.Object)gameObject).name == "BtnCONConvidado")
+			if (gameObject.name == "BtnCONNome" || gameObject.name == "BtnCONConvidado")
 			{
 				keyboard = TouchScreenKeyboard.Open(keyboardInput, TouchScreenKeyboardType.NamePhonePad, false, false, false, false, ((TextMesh)GetComponent(typeof(TextMesh))).text);
 				keyboardInput = ((TextMesh)GetComponent(typeof(TextMesh))).text;
 				((Navegacao)main.GetComponent(typeof(Navegacao))).entrandoTexto = true;
 				entraNome = true;
 			}
-			if (((UnityEngine.Object)gameObject).name == "BtnWhosPlaying")
+			if (gameObject.name == "BtnWhosPlaying")
 			{
 				((Scores)main.GetComponent(typeof(Scores))).guest = !((Scores)main.GetComponent(typeof(Scores))).guest;
 				if (!((Scores)main.GetComponent(typeof(Scores))).guest) StartCoroutine(FadeTextos(local.BtnWhosPlaying[ling])); else StartCoroutine(FadeTextos(local.BtnWhosPlayingTap[ling]));
@@ -75,7 +75,7 @@ public class EntraNome : MonoBehaviour
 			if (keyboard.done)
 			{
 				keyboardInput = keyboard.text;
-				if (((UnityEngine.Object)gameObject).name == "BtnCONNome")
+				if (gameObject.name == "BtnCONNome")
 				{
 					if (keyboardInput == string.Empty) keyboardInput = local.jogPrin[ling];
 					((Scores)main.GetComponent(typeof(Scores))).nome = keyboardInput;
@@ -126,7 +126,7 @@ public class EntraNome : MonoBehaviour
 		entraNome = false;
 		((TextMesh)GetComponent(typeof(TextMesh))).text = ((TextMesh)GetComponent(typeof(TextMesh))).text.Substring(0, ((TextMesh)GetComponent(typeof(TextMesh))).text.Length - 1 - 0);
 		((TextMesh)GetComponent(typeof(TextMesh))).text = ((TextMesh)GetComponent(typeof(TextMesh))).text.TrimEnd(' ');
-		if (((UnityEngine.Object)gameObject).name == "BtnCONNome")
+		if (gameObject.name == "BtnCONNome")
 		{
 			if (((TextMesh)GetComponent(typeof(TextMesh))).text == string.Empty) ((TextMesh)GetComponent(typeof(TextMesh))).text = local.jogPrin[ling];
 			((Scores)main.GetComponent(typeof(Scores))).nome = ((TextMesh)GetComponent(typeof(TextMesh))).text;

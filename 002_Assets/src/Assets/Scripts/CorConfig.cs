@@ -55,19 +55,19 @@ public class CorConfig : MonoBehaviour
 		if(gameObject.name == "CorCON00")
 		{
 			renderer.material = materialCor00;
-			renderer.material.mainTexture = texture00[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+			renderer.material.mainTexture = texture00[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 			StartCoroutine(Anima());
 		}
 		else if(gameObject.name == "CorCON01")
 		{
 			renderer.material = materialCor01;
-			renderer.material.mainTexture = texture01[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+			renderer.material.mainTexture = texture01[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 			StartCoroutine(Anima());
 		}
 		else
 		{
 			renderer.material = materialCor02;
-			renderer.material.mainTexture = texture02[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+			renderer.material.mainTexture = texture02[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 			StartCoroutine(Anima());
 		}
 			

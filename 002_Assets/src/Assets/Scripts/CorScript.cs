@@ -29,13 +29,13 @@ private int turno;
 		if(cor == 0)
 		{
 			renderer.material = materialCor00;
-			renderer.material.mainTexture = texture00[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+			renderer.material.mainTexture = texture00[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 			StartCoroutine(Anima());
 		}
 		else if(cor == 1)
 		{
 			renderer.material = materialCor01;
-			renderer.material.mainTexture = texture01[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+			renderer.material.mainTexture = texture01[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 			StartCoroutine(Anima());
 		}
 		
@@ -69,13 +69,13 @@ private int turno;
 			if(cor == 0)
 			{
 				renderer.material = materialCor00;
-				renderer.material.mainTexture = texture00[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+				renderer.material.mainTexture = texture00[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 				StartCoroutine(Anima());
 			}
 			else
 			{
 				renderer.material = materialCor01;
-				renderer.material.mainTexture = texture01[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+				renderer.material.mainTexture = texture01[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 				StartCoroutine(Anima());
 			}
 		}
@@ -85,7 +85,7 @@ private int turno;
 			StartCoroutine(ApagaPingo());
 
 			renderer.material = materialCor02;
-			renderer.material.mainTexture = texture02[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+			renderer.material.mainTexture = texture02[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 			StartCoroutine(Anima());
 			cor = 2;
 		}
@@ -97,13 +97,13 @@ private int turno;
 			if(cor == 0)
 			{
 				renderer.material = materialCor00;
-				renderer.material.mainTexture = texture00[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+				renderer.material.mainTexture = texture00[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 				StartCoroutine(Anima());
 			}
 			else
 			{
 				renderer.material = materialCor01;
-				renderer.material.mainTexture = texture01[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+				renderer.material.mainTexture = texture01[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 				StartCoroutine(Anima());
 			}
 		}
@@ -145,19 +145,19 @@ private int turno;
 		if(corPU == 0)
 		{
 			renderer.material = materialCor00;
-			renderer.material.mainTexture = texture00[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+			renderer.material.mainTexture = texture00[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 			StartCoroutine(Anima());
 		}
 		else if(corPU == 1)
 		{
 			renderer.material = materialCor01;
-			renderer.material.mainTexture = texture01[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+			renderer.material.mainTexture = texture01[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 			StartCoroutine(Anima());
 		}
 		else
 		{
 			renderer.material = materialCor02;
-			renderer.material.mainTexture = texture02[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+			renderer.material.mainTexture = texture02[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 			StartCoroutine(Anima());
 		}
 		cor = corPU;

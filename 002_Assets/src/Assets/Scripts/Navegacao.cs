@@ -130,7 +130,7 @@ public void Update () {
 			float deltaTime = Time.time - tempoInicial;
 			float deltaDist = Vector2.Distance(posicaoInicial, Input.mousePosition);
 			float radianos = Mathf.Atan2(deltaY, deltaX - 20);
-			float pi = 57.29578f * radianos;
+			float pi = Mathf.Rad2Deg * radianos;
 			
 			if (!(deltaTime >= swipeTime || deltaDist <= swipeDist ) && enableSwipe && movCam.tempo == 0 && (prinScr.telaAtiva != 10) && prinScr.jogando == 0 && !entrandoTexto) {
 				

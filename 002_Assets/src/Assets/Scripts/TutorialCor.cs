@@ -52,7 +52,7 @@ public class TutorialCor : MonoBehaviour
 	void Muda (Material materialCor, Texture[] texture)
 	{
 		renderer.material = materialCor;
-		renderer.material.mainTexture = texture[Random.Range(0, 6) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
+		renderer.material.mainTexture = texture[Random.Range(0, ((Principal) main.GetComponent(typeof(Principal))).qtdTex) + ((Principal) main.GetComponent(typeof(Principal))).qtdTex * ((Principal) main.GetComponent(typeof(Principal))).modTex];
 		renderer.material.color = new Color(Random.Range(0.9f, 1.0f), Random.Range(0.9f, 1.0f), Random.Range(0.9f, 1.0f), 0.7f);
 	}
 

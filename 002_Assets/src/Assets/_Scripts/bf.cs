@@ -66,7 +66,7 @@ public class bf : MonoBehaviour
 			{
 				tempo += Time.deltaTime*velo;
 				tempo = Mathf.Clamp(tempo, 0, 1);
-				curva = -0.5f*Mathf.Cos(6.2831855f*tempo) + 0.5f;
+				curva = -0.5f*Mathf.Cos(Mathf.PI*2*tempo) + 0.5f;
 				Vector3 posicao = transform.localPosition;
 				posicao.x = Mathf.Lerp(pAnt.x, alvo.x, Mathf.SmoothStep(0, 1, tempo));
 				transform.localPosition = posicao;
@@ -110,7 +110,7 @@ public class bf : MonoBehaviour
 			{
 				tempo += Time.deltaTime*velo;
 				tempo = Mathf.Clamp(tempo, 0, 1);
-				curva = -0.5f*Mathf.Cos(6.2831855f*tempo) + 0.5f;
+				curva = -0.5f*Mathf.Cos(Mathf.PI*2*tempo) + 0.5f;
 				Vector3 posicao = transform.localPosition;
 				posicao.x = Mathf.Lerp(pAnt.x, alvo.x, Mathf.SmoothStep(0, 1, curva));
 				transform.localPosition = posicao;

@@ -408,10 +408,10 @@ public class ClicaNaTela : MonoBehaviour {
 			
 			if ( prinScr.tempo >=10) StartCoroutine(((SonsScript) GameObject.Find("Sons").GetComponent(typeof(SonsScript))).Alarme(false));
 			
-			foreach (GameObject apqq in apaga02) {
-				if (apqq) {
-					((CorScript) apqq.GetComponent(typeof(CorScript))).muda = 3;
-					((CorScript) apqq.GetComponent(typeof(CorScript))).MudaCor();
+			foreach (GameObject pingo in apaga02) {
+				if (pingo) {
+					((CorScript) pingo.GetComponent(typeof(CorScript))).muda = 3;
+					((CorScript) pingo.GetComponent(typeof(CorScript))).MudaCor();
 				}
 				
 			}

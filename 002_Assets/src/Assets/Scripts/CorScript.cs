@@ -267,9 +267,9 @@ private int turno;
 		}
 		else
 		{
-			float corcor = Mathf.PerlinNoise(turno*36 + indice*0.9f, ((Principal) main.GetComponent(typeof(Principal))).seedPerlin) + 0.0347f;
+			float ruido = Mathf.PerlinNoise(turno*36 + indice*0.9f, ((Principal) main.GetComponent(typeof(Principal))).seedPerlin) + 0.0347f;
 
-			if(corcor >= 0.5f)
+			if(ruido >= 0.5f)
 				cor = 1;
 			else
 				cor = 0;

@@ -83,7 +83,7 @@ public class Localizacao : MonoBehaviour {
 	public string[] LblForNow = new string[3];
 	public string[] LblRate = new string[3];
 	public string[] BtnRateYes = new string[3];
-	public string[] BtnRateNever4 = new string[3];
+	public string[] BtnRateNever = new string[3];
 	public string[] LblSocHello = new string[3];
 	public string[] LblShare = new string[3];
 	public string[] BtnShare = new string[3];
@@ -263,7 +263,7 @@ public class Localizacao : MonoBehaviour {
 		LblRate = new string[] {"And if you like Pigments,\nwould you please, consider\nleaving us a positive\nreview and rating?","E se você gostou de Pigments,\nque tal pensar em\ndeixar uma boa avaliação\ne umas cinco estrelinhas?","Y si le gusta Pigments,\n¿podría dejarnos\nuna evaluación\ny crítica positiva?"};
 		LblSocThanks = new string[] {"Thanks for playing!","Obrigado por jogar!","¡Gracias por jugar!"};
 		BtnRateYes = new string[] {"Yes, I will. Take me there :-)","Sim! Vamos lá :-)","¡Si! Vamos :-)"};
-		BtnRateNever4 = new string[] {"Never. Don't bother me :-(","Nunca. Não me chateie :-(","Nunca. No me moleste :-("};
+		BtnRateNever = new string[] {"Never. Don't bother me :-(","Nunca. Não me chateie :-(","Nunca. No me moleste :-("};
 		ShareGame = new string[] {"Have you played Pigments?\nIt's a beautiful and challenging game, free on ","Já jogou Pigments?\nUm jogo lindo e viciante, grátris na ","¿Has jugado Pigments?\nEs un juego hermoso y desafiante, gratis em "};
 		LblScore = new string[] {"Score","Pontuação","Puntuación"};
 		LblSwipeUpToPlay = new string[] {"Swipe down to play again.","Deslize para baixo para jogar.","Deslizar hacia abajo para jugar."};
@@ -345,7 +345,7 @@ public class Localizacao : MonoBehaviour {
 		
 		GameObject.Find("LblRate").GetComponent<TextMesh>().text = LblRate[ling];
 		GameObject.Find("BtnRateYes").GetComponent<TextMesh>().text = BtnRateYes[ling];
-		GameObject.Find("BtnRateNever").GetComponent<TextMesh>().text = BtnRateNever4[ling];
+		GameObject.Find("BtnRateNever").GetComponent<TextMesh>().text = BtnRateNever[ling];
 		GameObject.Find("LblSocHello").GetComponent<TextMesh>().text = LblSocHello[ling];
 		GameObject.Find("LblShare").GetComponent<TextMesh>().text = LblShare[ling];
 		GameObject.Find("BtnShare").GetComponent<TextMesh>().text = BtnShare[ling];

@@ -130,21 +130,21 @@ public void Update () {
 			float deltaTime = Time.time - tempoInicial;
 			float deltaDist = Vector2.Distance(posicaoInicial, Input.mousePosition);
 			float radianos = Mathf.Atan2(deltaY, deltaX - 20);
-			float pi = Mathf.Rad2Deg * radianos;
+			float angulo = Mathf.Rad2Deg * radianos;
 			
 			if (!(deltaTime >= swipeTime || deltaDist <= swipeDist ) && enableSwipe && movCam.tempo == 0 && (prinScr.telaAtiva != 10) && prinScr.jogando == 0 && !entrandoTexto) {
 				
 				pos = cam.transform.localPosition;
 				
 				if(tutScr.primeiroJogo < 5) {
-					if (!(pi > -45 || pi < -135 || pos.y >= 100) && tutScr.primeiroJogo == 1) {	
+					if (!(angulo > -45 || angulo < -135 || pos.y >= 100) && tutScr.primeiroJogo == 1) {	
 						prinScr.telaAtiva -= 3;
 						StartCoroutine(tutScr.PrimeiroJogo01());
 						StartCoroutine(somScr.MudaPitchSlow(+3));
 						StartCoroutine(movCam.MoveCamera(new Vector3(pos.x+0, pos.y+cameraY, cameraBaixa*1.03f), new Vector3(UnityEngine.Random.Range(0, 8), 0, 0), 1.5f, false));
 					}
 					
-					if (!(pi > +45 || pi < -45 || pos.x <= -55) && tutScr.primeiroJogo == 2) {	
+					if (!(angulo > +45 || angulo < -45 || pos.x <= -55) && tutScr.primeiroJogo == 2) {	
 						prinScr.telaAtiva -= 1;
 						StartCoroutine(tutScr.PrimeiroJogo02());
 						StartCoroutine(somScr.MudaPitchSlow(+4));
@@ -156,48 +156,48 @@ public void Update () {
 				
 				if (Input.touchCount <= 1) {
 					//Move pra esquerda
-					if (!(pi > +45 || pi < -45 || pos.x <= -55)) {	
+					if (!(angulo > +45 || angulo < -45 || pos.x <= -55)) {	
 						prinScr.telaAtiva -= 1;
 						StartCoroutine(somScr.MudaPitchSlow(+4));
 						StartCoroutine(movCam.MoveCamera(new Vector3(pos.x-110, pos.y-0, cameraBaixa*1.03f), new Vector3(0, UnityEngine.Random.Range(0, 5), 0), 2, false));
 					}
-					else if (!(pi > +45 || pi < -45 || pos.x >= -55)) {
+					else if (!(angulo > +45 || angulo < -45 || pos.x >= -55)) {
 						bounced = true;
 						StartCoroutine(somScr.MudaPitchSlow(+8));
 						StartCoroutine(movCam.BounceCamera(new Vector3(pos.x-11, pos.y-0, cameraBaixa*1.03f), new Vector3(0, UnityEngine.Random.Range(0, 2.5f), 0), 2, false));
 					}
 					
 					//Move pra cima
-					if (!(pi > -45 || pi < -135 || pos.y >= 100))	{
+					if (!(angulo > -45 || angulo < -135 || pos.y >= 100))	{
 						prinScr.telaAtiva -= 3;
 						StartCoroutine(somScr.MudaPitchSlow(+3));
 						StartCoroutine(movCam.MoveCamera(new Vector3(pos.x+0, pos.y+cameraY, cameraBaixa*1.03f), new Vector3(UnityEngine.Random.Range(0, 8), 0, 0), 1.5f, false));
 					}
-					else if (!(pi > -45 || pi < -135 || pos.y <= 100))	{
+					else if (!(angulo > -45 || angulo < -135 || pos.y <= 100))	{
 						bounced = true;
 						StartCoroutine(somScr.MudaPitchSlow(+6));
 						StartCoroutine(movCam.BounceCamera(new Vector3(pos.x+0, pos.y+(cameraY/10), cameraBaixa*1.03f), new Vector3(UnityEngine.Random.Range(0, 4), 0, 0), 1.5f, false));
 					}
 					
 					//Move pra direita
-					if ((!(pi > -135 || pi < -180) || !(pi > 180 || pi < 135)) && !(pos.x >= 55)) {
+					if ((!(angulo > -135 || angulo < -180) || !(angulo > 180 || angulo < 135)) && !(pos.x >= 55)) {
 						prinScr.telaAtiva += 1;
 						StartCoroutine(somScr.MudaPitchSlow(+4));
 						StartCoroutine(movCam.MoveCamera(new Vector3(pos.x+110, pos.y+0, cameraBaixa*1.03f), new Vector3(0, UnityEngine.Random.Range(-5, 0), 0), 2, false));
 					}
-					else if ((!(pi > -135 || pi < -180) || !(pi > 180 || pi < 135)) && !(pos.x <= 55)) {
+					else if ((!(angulo > -135 || angulo < -180) || !(angulo > 180 || angulo < 135)) && !(pos.x <= 55)) {
 						bounced = true; 
 						StartCoroutine(somScr.MudaPitchSlow(+8));
 						StartCoroutine(movCam.BounceCamera(new Vector3(pos.x+11, pos.y+0, cameraBaixa*1.03f), new Vector3(0, UnityEngine.Random.Range(-2.5f, 0), 0), 2, false));
 					}
 	
 					//Move pra baixo
-					if (!(pi > +135 || pi < +45 || pos.y <= -100)) {
+					if (!(angulo > +135 || angulo < +45 || pos.y <= -100)) {
 						prinScr.telaAtiva += 3;
 						StartCoroutine(somScr.MudaPitchSlow(+3));
 						StartCoroutine(movCam.MoveCamera(new Vector3(pos.x+0, pos.y-cameraY, cameraBaixa*1.03f), new Vector3(UnityEngine.Random.Range(-8, 0), 0, 0), 1.5f, false));
 					}
-					if (!(pi > +135 || pi < +45 || pos.y >= -100)) {
+					if (!(angulo > +135 || angulo < +45 || pos.y >= -100)) {
 						bounced = true;
 						StartCoroutine(somScr.MudaPitchSlow(+6));
 						StartCoroutine(movCam.BounceCamera(new Vector3(pos.x+0, pos.y-(cameraY/10), cameraBaixa*1.03f), new Vector3(UnityEngine.Random.Range(-4, 0), 0, 0), 1.5f, false));
@@ -209,14 +209,14 @@ public void Update () {
 				//Move somente pra camera do gameplay
 				else if(Input.touchCount == 2 || Input.touchCount == 3 || Input.touchCount == 4) {
 					//Direita
-					if ((!(pi > -135 || pi < -180) || !(pi > 180 || pi < 135)) && !(pos.x >= 55) && (prinScr.telaAtiva == 4)) {
+					if ((!(angulo > -135 || angulo < -180) || !(angulo > 180 || angulo < 135)) && !(pos.x >= 55) && (prinScr.telaAtiva == 4)) {
 						prinScr.telaAtiva += 1;
 						StartCoroutine(somScr.MudaPitchSlow(+4));
 						StartCoroutine(movCam.MoveCamera(new Vector3(pos.x+110, pos.y+0, cameraBaixa*1.03f), new Vector3(0, UnityEngine.Random.Range(-5, 0), 0), 2, false));
 					}
 					
 					//Cima
-					if (!(pi > -45 || pi < -135 || pos.y >= 100) && (prinScr.telaAtiva == 8))	{
+					if (!(angulo > -45 || angulo < -135 || pos.y >= 100) && (prinScr.telaAtiva == 8))	{
 						prinScr.telaAtiva -= 3;
 						StartCoroutine(somScr.MudaPitchSlow(+3));
 						StartCoroutine(movCam.MoveCamera(new Vector3(pos.x+0, pos.y+cameraY, cameraBaixa*1.03f), new Vector3(UnityEngine.Random.Range(0, 8), 0, 0), 1.5f, false));
@@ -224,7 +224,7 @@ public void Update () {
 					
 					
 					//Baixo
-					if (!(pi > +135 || pi < +45 || pos.y <= -100) && (prinScr.telaAtiva == 2)) {
+					if (!(angulo > +135 || angulo < +45 || pos.y <= -100) && (prinScr.telaAtiva == 2)) {
 						prinScr.telaAtiva += 3;
 						StartCoroutine(somScr.MudaPitchSlow(+3));
 						StartCoroutine(movCam.MoveCamera(new Vector3(pos.x+0, pos.y-cameraY, cameraBaixa*1.03f), new Vector3(UnityEngine.Random.Range(-8, 0), 0, 0), 1.5f, false));
@@ -312,7 +312,7 @@ public void Update () {
 				enableSwipe = false;
 				pos = cam.transform.localPosition;
 				if (prinScr.jogando == 1) {
-					if (!(pi > +45 || pi < -45 || pos.x <= -55)) {
+					if (!(angulo > +45 || angulo < -45 || pos.x <= -55)) {
 						StartCoroutine(((Principal) this.GetComponent(typeof(Principal))).EncerraJogo(1));
 						
 						foreach(GameObject obje in GameObject.FindGameObjectsWithTag("MenuItens")) {
@@ -322,14 +322,14 @@ public void Update () {
 						((TextMesh) GameObject.Find("LblSwipeToPause").GetComponent(typeof(TextMesh))).renderer.enabled = false;
 						prinScr.HabilitaPowerUp(0.3f);
 					}
-					if (!(pi > 135 || pi < 45 || pos.y <= -100)) {
+					if (!(angulo > 135 || angulo < 45 || pos.y <= -100)) {
 						StartCoroutine(pauseScr.MovePausaPausa(true));
 					}
-					if (!(pi > -45 || pi < -135 || pos.y >= 100)) {
+					if (!(angulo > -45 || angulo < -135 || pos.y >= 100)) {
 						StartCoroutine(pauseScr.MovePausaPausa(false));
 					}
 				}
-				if (prinScr.jogando == 2 && !(pi > -45 || pi < -135 || pos.y >= 100) && (objetoTocado && objetoTocado.name == "FundoPauseOver")){
+				if (prinScr.jogando == 2 && !(angulo > -45 || angulo < -135 || pos.y >= 100) && (objetoTocado && objetoTocado.name == "FundoPauseOver")){
 					FlurryAnalytics.Instance().LogEvent("Scr_Pause");
 					prinScr.guiOutput = "Scr_Pause";
 					

@@ -28,9 +28,9 @@ public class SplashControl : MonoBehaviour
 
     public IEnumerator Start()
     {
-        float yScale = (((Screen.width * 1.0f) / (Screen.height * 1.0f)) * (1.0f)) * 116;
+        float xScale = (((Screen.width * 1.0f) / (Screen.height * 1.0f)) * (1.0f)) * 116;
         Vector3 lT = GameObject.Find("LangFaixa").transform.localScale;
-        lT.x = yScale;
+        lT.x = xScale;
         GameObject.Find("LangFaixa").transform.localScale = lT;
         if (!PlayerPrefs.HasKey("Lingua"))
         {

@@ -52,7 +52,7 @@ public class PowerUps: MonoBehaviour {
 				if(prinSc.tempoPausa>=10){
 				StartCoroutine(((SonsScript)GameObject.Find("Sons").GetComponent(typeof(SonsScript))).Alarme(false));
 				}
-				prinSc.tintaTot=prinSc.tintaTot=prinSc.tintaTot-3000;
+				prinSc.tintaTot=prinSc.tintaTot-3000;
 				((TextMesh)GameObject.Find("SP_TextTintaTot").GetComponent (typeof(TextMesh))).text=prinSc.tintaTot.ToString();
 				flurryParam = new string[]{"Which:"+"05_Sec"};
 				FlurryAnalytics.Instance().LogEvent("Power_Ups", flurryParam, false);
@@ -92,7 +92,7 @@ public class PowerUps: MonoBehaviour {
 				}
 				cor00.Clear();
 				cor01.Clear();
-				prinSc.tintaTot=prinSc.tintaTot=prinSc.tintaTot-8000;
+				prinSc.tintaTot=prinSc.tintaTot-8000;
 				((TextMesh)GameObject.Find("SP_TextTintaTot").GetComponent (typeof(TextMesh))).text=prinSc.tintaTot.ToString();
 				flurryParam = new string[]{"Which:"+"10_Rnd"};
 				FlurryAnalytics.Instance().LogEvent("Power_Ups", flurryParam, false);
@@ -151,7 +151,7 @@ public class PowerUps: MonoBehaviour {
 				GameObject.Find("FundoPauseOver").transform.localPosition=posFundo;
 				yield return null;
 				}
-				prinSc.tintaTot=prinSc.tintaTot=prinSc.tintaTot-15000;
+				prinSc.tintaTot=prinSc.tintaTot-15000;
 				((TextMesh)GameObject.Find("SP_TextTintaTot").GetComponent (typeof(TextMesh))).text=prinSc.tintaTot.ToString();
 				flurryParam = new string[]{"Which:"+"15_Mix"};
 				FlurryAnalytics.Instance().LogEvent("Power_Ups", flurryParam, false);

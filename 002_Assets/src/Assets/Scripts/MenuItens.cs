@@ -345,7 +345,7 @@ public class MenuItens : MonoBehaviour
 			if(mostraDica > 16) mostraDica = 0;
 			if(mostraDica < 0) mostraDica = 16;
 			
-			// mudanÃ§a
+			// mudança
 			for(float i = 1; i > 0; i -= 0.1f)
 			{
 				float opacidade = i;

@@ -28,7 +28,7 @@ public class SplashControl : MonoBehaviour
 
     public IEnumerator Start()
     {
-        float xScale = (((Screen.width * 1.0f) / (Screen.height * 1.0f)) * (1.0f)) * 116;
+        float xScale = ((Screen.width * 1.0f) / (Screen.height * 1.0f)) * 116;
         Vector3 lT = GameObject.Find("LangFaixa").transform.localScale;
         lT.x = xScale;
         GameObject.Find("LangFaixa").transform.localScale = lT;

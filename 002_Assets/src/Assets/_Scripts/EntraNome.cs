@@ -71,7 +71,7 @@ public class EntraNome : MonoBehaviour
 	{
 		if (entraNome)
 		{
-			if (Extensions.get_length(keyboard.text) > 10) keyboard.text = keyboard.text.Substring(0, 10 - 0);
+			if (Extensions.get_length(keyboard.text) > 10) keyboard.text = keyboard.text.Substring(0, 10);
 			if (keyboard.done)
 			{
 				keyboardInput = keyboard.text;
@@ -124,7 +124,7 @@ public class EntraNome : MonoBehaviour
 	public virtual void SalvaNome()
 	{
 		entraNome = false;
-		((TextMesh)GetComponent(typeof(TextMesh))).text = ((TextMesh)GetComponent(typeof(TextMesh))).text.Substring(0, ((TextMesh)GetComponent(typeof(TextMesh))).text.Length - 1 - 0);
+		((TextMesh)GetComponent(typeof(TextMesh))).text = ((TextMesh)GetComponent(typeof(TextMesh))).text.Substring(0, ((TextMesh)GetComponent(typeof(TextMesh))).text.Length - 1);
 		((TextMesh)GetComponent(typeof(TextMesh))).text = ((TextMesh)GetComponent(typeof(TextMesh))).text.TrimEnd(' ');
 		if (gameObject.name == "BtnCONNome")
 		{

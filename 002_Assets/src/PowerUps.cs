@@ -28,13 +28,13 @@ public class PowerUps: MonoBehaviour {
 		tocaCor.ignoreListenerVolume=true;
 		}
 		if(gameObject.name == "SP_PU_BtnTimePowerUp"){
-		renderer.material.SetTexture("_MainTex", texture00[Random.Range(0,prinSc.qtdTex)]);
+		renderer.material.SetTexture("_MainTex", texture00[Random.Range(0,6)]);
 		}
 		if(gameObject.name == "SP_PU_BtnRndClrPowerUp"){
-		renderer.material.SetTexture("_MainTex", texture01[Random.Range(0,prinSc.qtdTex)]);
+		renderer.material.SetTexture("_MainTex", texture01[Random.Range(0,6)]);
 		}
 		if(gameObject.name == "SP_PU_BtnColor02PowerUp"){
-		renderer.material.SetTexture("_MainTex", texture02[Random.Range(0,prinSc.qtdTex)]);
+		renderer.material.SetTexture("_MainTex", texture02[Random.Range(0,6)]);
 		}
 	}
 	public IEnumerator OnMouseDown (){
@@ -280,13 +280,13 @@ public class PowerUps: MonoBehaviour {
 			yield return null;
         }
 		if(tipo==0){
-		renderer.material.SetTexture("_MainTex", texture00[Random.Range(0,prinSc.qtdTex)]);
+		renderer.material.SetTexture("_MainTex", texture00[Random.Range(0,6)]);
 		}
 		if(tipo==1){
-		renderer.material.SetTexture("_MainTex", texture01[Random.Range(0,prinSc.qtdTex)]);
+		renderer.material.SetTexture("_MainTex", texture01[Random.Range(0,6)]);
 		}
 		if(tipo==2){
-		renderer.material.SetTexture("_MainTex", texture02[Random.Range(0,prinSc.qtdTex)]);
+		renderer.material.SetTexture("_MainTex", texture02[Random.Range(0,6)]);
 		}
 		if(colorido==false){
 		gameObject.renderer.material.color=new Color(1,1,1,.7f);

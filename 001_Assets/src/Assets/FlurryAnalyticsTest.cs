@@ -46,7 +46,7 @@ public class FlurryAnalyticsTest : MonoBehaviour {
 			parameters.Add("end_key0", "end_val0");
 			parameters.Add("end_key1", "end_val1");
 			parameters.Add("end_key2", "end_val2");
-			FlurryAnalytics.Instance().EndTimedEvent("TEST_EVENT_TIMED_WITH_PARAMS_" + Application.platform, parameters);
+			FlurryAnalytics.Instance().EndTimedEvent("TEST_EVENT_TIMED_" + Application.platform, parameters);
 		}
 		
 	}

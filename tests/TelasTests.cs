@@ -15,7 +15,8 @@ public class TelasTests
 		string saida = s.Roda("Pigments", "wait 1.5", "swipe down", "wait 1",
 			Passo(() => textura = GameObject.Find("CorCON00").renderer.material.mainTexture),
 			"tap BtnCONColorset", Passo(() => Assert.NotSame(textura, GameObject.Find("CorCON00").renderer.material.mainTexture)),
-			"tap BtnCONNome", "type Ana", "show BtnCONNome LblGreetings MP_LblVsPlayer",
+			"tap BtnCONNome", Passo(() => Assert.Equal("Stranger", Sessao.Script<EntraNome>("BtnCONNome").keyboard.text)),
+			"type Ana", "show BtnCONNome LblGreetings MP_LblVsPlayer",
 			"tap BtnCONWiggle", "tap BtnCONSmudge", "tap BtnCONMusic", "tap BtnCONSound", "wait 1",
 			"show BtnCONWiggle BtnCONSmudge BtnCONMusic BtnCONSound",
 			Passo(() =>
@@ -46,6 +47,7 @@ public class TelasTests
 		using Sessao s = Sessao.DepoisDoPasseio();
 		string saida = s.Roda("Pigments", "wait 1.5", "swipe down", "wait 1", "tap BtnCONNome", "type Maximiliano Silva", "tap BtnCONConvidado", "type",
 			"show BtnCONNome BtnCONConvidado", "tap BtnCONConvidado", "type Bia", "tap BtnWhosPlaying", "wait 1", "show BtnWhosPlaying LblGreetings",
+			Passo(() => Assert.Equal(1f, GameObject.Find("BtnWhosPlaying").renderer.material.color.a)),
 			"swipe up", "wait 1", "swipe left", "wait 1", Tabuleiro.Corrente(13, 14), "wait 70", "show Score0");
 		Assert.Contains("BtnCONNome \"Maximilian\" shown\nBtnCONConvidado \"Guest\" shown", saida);
 		Assert.Matches("BtnWhosPlaying \"Your guest is scoring.\" shown\nLblGreetings \"[A-Za-z ]+, Bia\\.\"", saida);

@@ -51,8 +51,8 @@ public class EntraNome : MonoBehaviour
 		{
 			if (gameObject.name == "BtnCONNome" || gameObject.name == "BtnCONConvidado")
 			{
-				keyboard = TouchScreenKeyboard.Open(keyboardInput, TouchScreenKeyboardType.NamePhonePad, false, false, false, false, ((TextMesh)GetComponent(typeof(TextMesh))).text);
 				keyboardInput = ((TextMesh)GetComponent(typeof(TextMesh))).text;
+				keyboard = TouchScreenKeyboard.Open(keyboardInput, TouchScreenKeyboardType.NamePhonePad, false, false, false, false, ((TextMesh)GetComponent(typeof(TextMesh))).text);
 				((Navegacao)main.GetComponent(typeof(Navegacao))).entrandoTexto = true;
 				entraNome = true;
 			}
@@ -119,6 +119,9 @@ public class EntraNome : MonoBehaviour
 			yield return null;
 			i += 0.1f;
 		}
+		Color corFinal = GetComponent<Renderer>().material.color;
+		corFinal.a = 1f;
+		GetComponent<Renderer>().material.color = corFinal;
 	}
 
 	public virtual void SalvaNome()

@@ -33,7 +33,7 @@ public class JogoTests
 			"show TextPontos TextAddPontos SP_TextTintaTot",
 			Tabuleiro.Corrente(26, 27, 28, 29, 30),
 			"show TextAddTempo", Passo(() => Assert.Equal(8, Prin().pontos)),
-			"wait 70", "show Score0 Score1 Score2 LblValidate LblTapToFacebook");
+			"wait 70", "show Score0 Score1 Score2 LblValidate LblTapToFacebook TextTempo");
 		Assert.Contains("Score0 \"Ana 50\" shown\nScore1 \"Bia 7\" shown", saida);
 		Assert.Contains("TextTempo \"60\" shown", saida);
 		Assert.Contains("TextAddTempo \"+5\"", saida);
@@ -41,6 +41,7 @@ public class JogoTests
 		Assert.Contains("Flurry event Game {Ending:Time, Score:00000 – 00100, Duration:0061 – 0090, Player:Player}\nFlurry event Scr_Score", saida);
 		Assert.Contains("Score0 \"Ana 50\" shown (Daniel)\nScore1 \"Stranger 8\" shown (Daniel Bold)\nScore2 \"Bia 7\" shown (Daniel)\nLblValidate \"49\" shown", saida);
 		Assert.Contains("LblTapToFacebook \"Tap here to share your score!\\nUse #PigmentsHiScore\" shown", saida);
+		Assert.Contains("TextTempo \"1:06\"", saida);
 		Assert.Equal(8, Prin().telaAtiva);
 		Assert.Equal(108, PlayerPrefs.GetInt("TintaTotal"));
 		Assert.Contains("Score1 \"Stranger 8\" shown", s.Roda("Pigments", "wait 1.5", "show Score1"));

@@ -426,8 +426,8 @@ public class Principal : MonoBehaviour
 			StartCoroutine_Auto(((PauseScript)pausa.GetComponent(typeof(PauseScript))).ChamaPausa());
 		}
 		tempoTXT.text = tempoTotal.ToString();
-		if (tempoTotal > 59) tempoTXT.text = (tempoTotal / 60 % 60 + ":") + tempoTotal % 60;
-		if (tempoTotal > 3599) tempoTXT.text = (tempoTotal / 3600 % 24 + ":") + (tempoTotal / 60 % 60) + ":" + (tempoTotal % 60);
+		if (tempoTotal > 59) tempoTXT.text = (tempoTotal / 60 % 60 + ":") + (tempoTotal % 60).ToString("00");
+		if (tempoTotal > 3599) tempoTXT.text = (tempoTotal / 3600 % 24 + ":") + (tempoTotal / 60 % 60).ToString("00") + ":" + (tempoTotal % 60).ToString("00");
 	}
 	
 	public IEnumerator Sai()

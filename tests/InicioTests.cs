@@ -40,6 +40,7 @@ public class InicioTests
 		Assert.Contains("SP_TextTintaTot \"4321\" shown", saida);
 		Assert.Contains("Flurry event Scr_Menu", saida);
 		Assert.True(Sessao.Script<SonsScript>("Sons").temaMenu.isPlaying);
+		Assert.True(PlayerPrefs.HasKey("destacaZen"));
 	}
 
 	[Fact]

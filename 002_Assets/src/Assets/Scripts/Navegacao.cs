@@ -52,7 +52,7 @@ public class Navegacao : MonoBehaviour {
 		somScr = (SonsScript) som.GetComponent(typeof(SonsScript));
 		tutScr = (Tutorial) tutNull.GetComponent(typeof(Tutorial));
 		
-		if (!PlayerPrefs.HasKey("destacaZen ")) {PlayerPrefs.SetInt("destacaZen ", 0);}
+		if (!PlayerPrefs.HasKey("destacaZen")) {PlayerPrefs.SetInt("destacaZen", 0);}
 		
 		destacaZen = PlayerPrefs.GetInt("destacaZen");
 		if (destacaZen > 3) {

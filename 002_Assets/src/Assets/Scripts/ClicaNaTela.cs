@@ -750,7 +750,7 @@ public class ClicaNaTela : MonoBehaviour {
 	public IEnumerator SilenciaCor02 () {
 		quantSons = 0;
 		float i = volumeTons;
-		while (i > 0) {
+		while (i > 0 && !Input.GetMouseButtonDown(0)) {
 			i -= (Time.deltaTime) * 1;
 			somGame[0].volume = i;
 			somGame[1].volume = i;
